@@ -311,6 +311,12 @@ public class InterfacePrincipal : MonoBehaviour {
             // Shows 0 instead of a negative count when the last hit overshoots the remaining
             // lives.
             m_vidasPlayer.text = zero.ToString();
+            // The score screens read the score reached and the best score from here.
+            PlayerPrefs.SetInt ("PrefsPuntosLevel", m_sumapuntos);
+            PlayerPrefs.SetInt ("ScoreGuardado", m_sumapuntos);
+            if (m_sumapuntos > m_recordMax) {
+                PlayerPrefs.SetInt ("PrefsPuntosMax", m_sumapuntos);
+            }
             m_scriptPlayerHealt.DestruirPlayer();
             // Waits five seconds so the player's destruction can play before scene 2 loads.
             Invoke ("TerminarPartida", 5);

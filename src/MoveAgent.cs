@@ -82,9 +82,7 @@ public class MoveAgent : MonoBehaviour
        
         m_disatncia = Vector3.Distance(m_player.transform.position, transform.position);
 
-        // Compares plain distance against the squared view range, so a view of 10 chases up to 100
-        // units.
-        if (m_disatncia < m_disViewPlayer * m_disViewPlayer)
+        if (m_disatncia < m_disViewPlayer)
         {
             m_agent.destination = m_player.transform.position;
 

@@ -42,7 +42,6 @@ public class SumarPuntuacion : MonoBehaviour
     {
 
         m_contpuntos += 5;
-        m_maxpuntos.text = m_contpuntos.ToString();
         // The rate follows the frame rate; once reached, a new Pausa coroutine starts every frame,
         // each activating the objects after three seconds.
         if (m_contpuntos >= m_recuperarpuntos)
@@ -51,6 +50,7 @@ public class SumarPuntuacion : MonoBehaviour
             m_contpuntos = m_recuperarpuntos;
             StartCoroutine("Pausa");
         }
+        m_maxpuntos.text = m_contpuntos.ToString();
 
 
 
