@@ -51,12 +51,9 @@ namespace UnityEngine
                 s.m_started = true;
                 s.Call("Start");
             }
-            foreach (MonoBehaviour s in Scripts().Where(s => s.m_started))
+            foreach (MonoBehaviour s in Scripts().Where(s => s.Running && s.m_started))
             {
-                if (s.Running)
-                {
-                    s.Call("Update");
-                }
+                s.Call("Update");
             }
             foreach (MonoBehaviour s in Scripts())
             {

@@ -72,21 +72,11 @@ namespace UnityEngine
             Engine.s_objects.Add(this);
             foreach (Type type in components)
             {
-                AddComponent(type);
+                Attach((Component)Activator.CreateInstance(type));
             }
         }
 
-        public Component AddComponent(Type type)
-        {
-            return Attach((Component)Activator.CreateInstance(type));
-        }
-
-        public T AddComponent<T>() where T : Component
-        {
-            return (T)AddComponent(typeof(T));
-        }
-
-        internal Component Attach(Component c)
+        internal void Attach(Component c)
         {
             c.m_gameObject = this;
             m_components.Add(c);
@@ -95,7 +85,6 @@ namespace UnityEngine
             {
                 m.Wake();
             }
-            return c;
         }
 
         public T GetComponent<T>()
