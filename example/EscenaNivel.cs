@@ -33,7 +33,6 @@ public class EscenaNivel
         arma.m_audioFusil = Clip("fusil", 0.1f);
         arma.m_audioEscopeta = Clip("escopeta", 0.5f);
         arma.m_recargar = Clip("recargar", 0.3f);
-        e.m_player.GetComponent<AudioSource>().clip = arma.m_audioPistola;
         arma.m_fxPistola = Hijo(e.m_player, "fxPistola", false);
         arma.m_fxFusil = Hijo(e.m_player, "fxFusil", false);
         arma.m_fxEscopeta = Hijo(e.m_player, "fxEscopeta", false);

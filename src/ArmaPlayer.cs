@@ -240,9 +240,9 @@ public class ArmaPlayer : MonoBehaviour
                 
 
             }
-            m_audioShooter.Play();
-
             m_audioShooter.clip = m_audioPistola;
+
+            m_audioShooter.Play();
 
             m_fxPistola.SetActive(true);
         }
@@ -250,8 +250,8 @@ public class ArmaPlayer : MonoBehaviour
         else
         {
             // With no ammo left, a trigger pull plays the reload clip and hides the muzzle effect.
-            m_audioShooter.Play();
             m_audioShooter.clip = m_recargar;
+            m_audioShooter.Play();
             m_fxPistola.SetActive(false);
         }
         
@@ -273,14 +273,14 @@ public class ArmaPlayer : MonoBehaviour
                 }
 
             }
-            m_audioShooter.Play();
             m_audioShooter.clip = m_audioFusil;
+            m_audioShooter.Play();
             m_fxFusil.SetActive(true);
         }
         else
         {
-            m_audioShooter.Play();
             m_audioShooter.clip = m_recargar;
+            m_audioShooter.Play();
             m_fxFusil.SetActive(false);
         }
 
@@ -301,15 +301,15 @@ public class ArmaPlayer : MonoBehaviour
                 }
 
             }
-            m_audioShooter.Play();
             m_audioShooter.clip = m_audioEscopeta;
+            m_audioShooter.Play();
             m_fxEscopeta.SetActive(true);
 
         }
         else
         {
-            m_audioShooter.Play();
             m_audioShooter.clip = m_recargar;
+            m_audioShooter.Play();
             m_fxEscopeta.SetActive(false);
 
         }

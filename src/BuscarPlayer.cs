@@ -16,7 +16,6 @@ public class BuscarPlayer : MonoBehaviour {
 	void Update () {
         // m_speed is read as degrees per second about the local Y axis.
         transform.Rotate(0, m_speed * Time.deltaTime, 0);
-        transform.Rotate(0, (m_speed * -1) * Time.deltaTime, 0);
 
 
     }

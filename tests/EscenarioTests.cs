@@ -111,6 +111,8 @@ public class EscenarioTests
     {
         RotarDisco disco = new GameObject("Disco", typeof(RotarDisco)).GetComponent<RotarDisco>();
         disco.m_speedY = 100f;
+        BuscarPlayer buscar = new GameObject("Buscar", typeof(BuscarPlayer)).GetComponent<BuscarPlayer>();
+        buscar.m_speed = 100f;
         RamdonColor logo = new GameObject("Logo", typeof(RamdonColor)).GetComponent<RamdonColor>();
         logo.m_logo = new GameObject("Imagen", typeof(Image)).GetComponent<Image>();
         GameObject rejas = new GameObject("Rejas", typeof(Animator), typeof(BajarRejasManual));
@@ -123,6 +125,7 @@ public class EscenarioTests
             Engine.Step(1f / 49f);
         }
         Assert.True(Mira(disco.transform, new Vector3(0.9848f, 0f, -0.1736f)));
+        Assert.True(Mira(buscar.transform, new Vector3(0.9848f, 0f, -0.1736f)));
         Assert.Equal(0f, logo.m_logo.color.a);
         Assert.False(rejas.GetComponent<Animator>().GetBool("OpenRejas"));
         Assert.False(ocultar.m_botonDisparo.activeSelf || ocultar.m_botonMovimiento.activeSelf);

@@ -54,6 +54,9 @@ public class NivelTests
         Assert.Equal(1, e.m_enemyHealt.m_vidas);
         Assert.Equal(arma.m_recargar, e.m_player.GetComponent<AudioSource>().clip);
         Assert.False(arma.m_fxPistola.activeSelf);
+        // The reload clip (0.3 s) is the one playing, not the last shot's (0.2 s).
+        Engine.Step(0.25f);
+        Assert.True(e.m_player.GetComponent<AudioSource>().isPlaying);
     }
 
     [Fact]
@@ -61,7 +64,10 @@ public class NivelTests
     {
         e.m_enemyHealt.m_vidas = 20;
         Hud.CambiarArma();
-        Disparar();
+        // The rifle's own clip (0.1 s) plays, not the pistol's (0.2 s).
+        Disparar(0.15f);
+        Assert.False(e.m_player.GetComponent<AudioSource>().isPlaying);
+        Engine.Step(0.45f);
         Assert.Equal("98", Hud.m_textMunicionFusil.text);
         Assert.Equal(18, e.m_enemyHealt.m_vidas);
         Hud.CambiarArma();
