@@ -67,7 +67,6 @@ public class NivelTests
         // The rifle's own clip (0.1 s) plays, not the pistol's (0.2 s).
         Disparar(0.15f);
         Assert.False(e.m_player.GetComponent<AudioSource>().isPlaying);
-        Engine.Step(0.45f);
         Assert.Equal("98", Hud.m_textMunicionFusil.text);
         Assert.Equal(18, e.m_enemyHealt.m_vidas);
         Hud.CambiarArma();
