@@ -25,7 +25,7 @@ public     Rigidbody m_bullet;
             {
                 m_contar = 0;
 
-                m_clonBullet = Instantiate(m_bullet, transform.position, transform.rotation) as Rigidbody;
+                m_clonBullet = Instantiate(m_bullet, transform.position, transform.rotation);
                 m_clonBullet.AddForce(transform.forward * m_speed);
 
 

@@ -37,7 +37,7 @@ public class CalabazaGiganteTorreta : MonoBehaviour
                 transform.rotation = Quaternion.LookRotation(m_lookPos);
                 if (m_contar >= 3)
                 {
-                    m_clonBullet = Instantiate(m_bullet, m_target.position, m_target.rotation) as Rigidbody;
+                    m_clonBullet = Instantiate(m_bullet, m_target.position, m_target.rotation);
                     m_clonBullet.AddForce(m_target.forward * m_speed);
                     m_contar = 0;
                 }

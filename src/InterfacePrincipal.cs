@@ -106,13 +106,13 @@ public class InterfacePrincipal : MonoBehaviour {
         // Volume is reapplied to every AudioSource each frame, so sources spawned after a mute are
         // silenced too.
         if (m_audio == true) {
-            AudioSource[] audios = (AudioSource[]) GameObject.FindObjectsOfType (typeof (AudioSource));
+            AudioSource[] audios = GameObject.FindObjectsOfType<AudioSource> ();
             foreach (AudioSource _audio in audios) {
                 _audio.volume = 1;
             }
         }
         if (m_audio == false) {
-            AudioSource[] audios = (AudioSource[]) GameObject.FindObjectsOfType (typeof (AudioSource));
+            AudioSource[] audios = GameObject.FindObjectsOfType<AudioSource> ();
             foreach (AudioSource _audio in audios) {
                 _audio.volume = 0;
             }

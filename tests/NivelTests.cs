@@ -279,10 +279,10 @@ public class NivelTests
         Hud.OptionsMenuPauseOff();
         Hud.MuteAudio();
         Engine.Step(0.02f);
-        Assert.All((AudioSource[])Object.FindObjectsOfType(typeof(AudioSource)), a => Assert.Equal(0f, a.volume));
+        Assert.All(Object.FindObjectsOfType<AudioSource>(), a => Assert.Equal(0f, a.volume));
         Hud.MuteAudio();
         Engine.Step(0.02f);
-        Assert.All((AudioSource[])Object.FindObjectsOfType(typeof(AudioSource)), a => Assert.Equal(1f, a.volume));
+        Assert.All(Object.FindObjectsOfType<AudioSource>(), a => Assert.Equal(1f, a.volume));
         Hud.OptionsMenuPauseOn();
         PlayerPrefs.SetInt("PrefsPuntosExtra", 3);
         Hud.MenuInicio();

@@ -48,12 +48,9 @@ namespace UnityEngine
             m_destroyed = true;
         }
 
-        public static Object[] FindObjectsOfType(Type type)
+        public static T[] FindObjectsOfType<T>() where T : Object
         {
-            Component[] found = Engine.s_objects.Where(g => g.activeSelf).SelectMany(g => g.m_components).Where(type.IsInstanceOfType).ToArray();
-            Object[] result = (Object[])Array.CreateInstance(type, found.Length);
-            Array.Copy(found, result, found.Length);
-            return result;
+            return Engine.s_objects.Where(g => g.activeSelf).SelectMany(g => g.m_components).OfType<T>().ToArray();
         }
     }
 
