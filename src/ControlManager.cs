@@ -8,10 +8,6 @@ public class ControlManager : MonoBehaviour
 {
     [Space(5), TextArea(2, 4)]
     public string Descripcion;
-    public ControlManager()
-    {
-    }
-
     void Start()
     {
 

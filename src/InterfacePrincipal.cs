@@ -307,10 +307,9 @@ public class InterfacePrincipal : MonoBehaviour {
         // the five-second delay.
         if (m_sumaVidas <= 0 && !gameEnd){
             gameEnd = true;
-            int zero = 0;
             // Shows 0 instead of a negative count when the last hit overshoots the remaining
             // lives.
-            m_vidasPlayer.text = zero.ToString();
+            m_vidasPlayer.text = "0";
             // The score screens read the score reached and the best score from here.
             PlayerPrefs.SetInt ("PrefsPuntosLevel", m_sumapuntos);
             PlayerPrefs.SetInt ("ScoreGuardado", m_sumapuntos);

@@ -22,8 +22,6 @@ public class LanzarMonedas : MonoBehaviour
 
         m_audio = GetComponent<AudioSource>();
 
-        m_audio = GetComponent<AudioSource>();
-
 
     }
     void OnEnable()

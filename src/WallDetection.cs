@@ -40,7 +40,6 @@ public class WallDetection : MonoBehaviour
     }
     public void DetectionEdificiosON()
     {
-        bool myConfition = true;
         RaycastHit hit;
         Vector3 fowar = transform.TransformDirection(Vector3.forward);
 
@@ -59,7 +58,7 @@ public class WallDetection : MonoBehaviour
             }
 
             // The non-short-circuit & evaluates both sides.
-            if (impact.tag == "edificios" & m_ray1 == myConfition)
+            if (impact.tag == "edificios" & m_ray1)
             {
                 // The close offset pulls the camera in from -8 to -1 behind the target.
                 m_myJoystick.followOffset = new Vector3(0, 6, -1);
@@ -73,7 +72,6 @@ public class WallDetection : MonoBehaviour
 
     public void DetectionEdificiosOff()
     {
-        bool myConfition = true;
         RaycastHit hit;
         Vector3 fowar = transform.TransformDirection(Vector3.forward);
 
@@ -89,7 +87,7 @@ public class WallDetection : MonoBehaviour
                 return;
             }
 
-            if (impact.tag != "edificios" & m_ray2 == myConfition)
+            if (impact.tag != "edificios" & m_ray2)
             {
 
                 m_myJoystick.followOffset = new Vector3(0, 6, -8);
