@@ -1,4 +1,4 @@
-// Jobs 10 to 12 of JOBS.md: enemies, their waves and the turrets, built as their scenes hold them.
+// Enemies, their waves and the turrets, built as their scenes hold them.
 using UnityEngine;
 using UnityEngine.AI;
 using Xunit;
@@ -16,7 +16,7 @@ public class EnemigosTests
     static int Balas() => GameObject.FindGameObjectsWithTag("bala").Length - 1;
 
     [Fact]
-    public void Job10_EnemyIdlesChasesAndAttacksByRange()
+    public void EnemyIdlesChasesAndAttacksByRange()
     {
         AnimationClip[] correr = { new AnimationClip(), new AnimationClip(), new AnimationClip() };
         GameObject enemigo = new GameObject("Enemy", typeof(NavMeshAgent), typeof(Animator), typeof(MoveAgent), typeof(AtacarPlayer));
@@ -58,7 +58,7 @@ public class EnemigosTests
     }
 
     [Fact]
-    public void Job11_WavesEnableOnePooledEnemyPerIntervalUpToTheCap()
+    public void WavesEnableOnePooledEnemyPerIntervalUpToTheCap()
     {
         GameObject[] pool = { new GameObject("E0"), new GameObject("E1"), new GameObject("E2") };
         foreach (GameObject enemigo in pool)
@@ -104,7 +104,7 @@ public class EnemigosTests
     }
 
     [Fact]
-    public void Job12_TurretsAimAndFireBullets()
+    public void TurretsAimAndFireBullets()
     {
         GameObject bala = new GameObject("Bala", typeof(Rigidbody)) { tag = "bala" };
         new GameObject("Objetivo") { tag = "TargetPumpkingBig" }.transform.position = new Vector3(5f, 3f, 0f);

@@ -1,4 +1,4 @@
-// Jobs 13 to 17 of JOBS.md: camera, buildings, UFO, effects and decor, built as their scenes hold them.
+// Camera, buildings, UFO, effects and decor, built as their scenes hold them.
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -13,7 +13,7 @@ public class EscenarioTests
     static bool Mira(Transform t, Vector3 direccion) => Vector3.Distance(t.forward, direccion) < 1e-4f;
 
     [Fact]
-    public void Job13_CameraFollowsFacesTheCameraAndNearsTheJoystickAtBuildings()
+    public void CameraFollowsFacesTheCameraAndNearsTheJoystickAtBuildings()
     {
         CompleteProject.CameraFollow camara = new GameObject("Camara", typeof(CompleteProject.CameraFollow)).GetComponent<CompleteProject.CameraFollow>();
         camara.target = new GameObject("Target").transform;
@@ -45,7 +45,7 @@ public class EscenarioTests
     }
 
     [Fact]
-    public void Job14_BuildingsSwapToTheSecondMaterialWhileInside()
+    public void BuildingsSwapToTheSecondMaterialWhileInside()
     {
         Material propio = new Material(), vidrio = new Material();
         GameObject edificio = new GameObject("Edificio", typeof(MeshRenderer), typeof(ColisionEdificios));
@@ -62,7 +62,7 @@ public class EscenarioTests
     }
 
     [Fact]
-    public void Job15_UfoShowsOnlyWhileThePlayerIsInside()
+    public void UfoShowsOnlyWhileThePlayerIsInside()
     {
         StateOvni zona = new GameObject("Zona", typeof(StateOvni)).GetComponent<StateOvni>();
         zona.m_ovni = new GameObject("Ovni");
@@ -76,7 +76,7 @@ public class EscenarioTests
     }
 
     [Fact]
-    public void Job16_EffectsStopDebrisResetsAndSoundsPlay()
+    public void EffectsStopDebrisResetsAndSoundsPlay()
     {
         GameObject efecto = new GameObject("Efecto", typeof(ParticleSystem), typeof(CFX_Demo_Translate), typeof(CFX_AutoStopLoopedEffect));
         efecto.GetComponent<CFX_AutoStopLoopedEffect>().effectDuration = 1f;
@@ -107,7 +107,7 @@ public class EscenarioTests
     }
 
     [Fact]
-    public void Job17_DecorSpinsRecoloursOpensGatesAndHidesButtons()
+    public void DecorSpinsRecoloursOpensGatesAndHidesButtons()
     {
         RotarDisco disco = new GameObject("Disco", typeof(RotarDisco)).GetComponent<RotarDisco>();
         disco.m_speedY = 100f;

@@ -1,4 +1,4 @@
-// Jobs 18 to 21 of JOBS.md: the menu scenes, built as they hold their scripts.
+// The menu scenes, built as they hold their scripts.
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -13,7 +13,7 @@ public class MenusTests
     static T Menu<T>() where T : Component => new GameObject(typeof(T).Name, typeof(T)).GetComponent<T>();
 
     [Fact]
-    public void Job18_StartMenuButtons()
+    public void StartMenuButtons()
     {
         PlayerPrefs.SetInt("PrefsPuntosExtra", 7);
         MenuInicio menu = Menu<MenuInicio>();
@@ -32,7 +32,7 @@ public class MenusTests
     }
 
     [Fact]
-    public void Job19_InfoMenuShowsAndResetsTheBestScore()
+    public void InfoMenuShowsAndResetsTheBestScore()
     {
         PlayerPrefs.SetInt("PrefsPuntosMax", 42);
         MenuInfo menu = Menu<MenuInfo>();
@@ -53,7 +53,7 @@ public class MenusTests
     }
 
     [Fact]
-    public void Job20_ScoreScreensShowTheSavedScoresAndCountUp()
+    public void ScoreScreensShowTheSavedScoresAndCountUp()
     {
         PlayerPrefs.SetInt("PrefsPuntosLevel", 12);
         PlayerPrefs.SetInt("ScoreGuardado", 12);
@@ -98,7 +98,7 @@ public class MenusTests
     }
 
     [Fact]
-    public void Job21_SceneFlow()
+    public void SceneFlow()
     {
         Menu<PresentacionCargar>();
         Engine.Step(7.9f);

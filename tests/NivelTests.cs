@@ -1,4 +1,4 @@
-// Jobs 1 to 9 of JOBS.md, on the level as the start builds it, and the rules they rest on.
+// The level as the start builds it, and the rules its scripts rest on.
 using UnityEngine;
 using Xunit;
 
@@ -28,7 +28,7 @@ public class NivelTests
     }
 
     [Fact]
-    public void Job1_FireSpendsAmmoHitsTheEnemyAndReloadsWhenEmpty()
+    public void FireSpendsAmmoHitsTheEnemyAndReloadsWhenEmpty()
     {
         ArmaPlayer arma = e.m_armaPlayer;
         arma.ShooterStart();
@@ -81,7 +81,7 @@ public class NivelTests
     }
 
     [Fact]
-    public void Job2_SwitchGunCyclesRifleShotgunPistol()
+    public void SwitchGunCyclesRifleShotgunPistol()
     {
         Animator anim = e.m_player.GetComponent<Animator>();
         ArmaPlayer arma = e.m_armaPlayer;
@@ -100,7 +100,7 @@ public class NivelTests
     }
 
     [Fact]
-    public void Job3_KillsScoreGiveALifeEveryTenthAndBringSuppliesBackAfter500()
+    public void KillsScoreGiveALifeEveryTenthAndBringSuppliesBackAfter500()
     {
         Disparar();
         Disparar();
@@ -131,7 +131,7 @@ public class NivelTests
     }
 
     [Fact]
-    public void Job4_AHitTakesLivesPlaysTheDamageAndStopsFiring()
+    public void AHitTakesLivesPlaysTheDamageAndStopsFiring()
     {
         e.m_armaPlayer.ShooterStart();
         Atacar();
@@ -154,7 +154,7 @@ public class NivelTests
     }
 
     [Fact]
-    public void Job5_GameOverSavesTheScoreDestroysThePlayerAndLoadsScene2Once()
+    public void GameOverSavesTheScoreDestroysThePlayerAndLoadsScene2Once()
     {
         Disparar();
         Disparar();
@@ -195,7 +195,7 @@ public class NivelTests
     }
 
     [Fact]
-    public void Job6_AmmoBoxGivesItsGunAmmoHidesAndComesBack()
+    public void AmmoBoxGivesItsGunAmmoHidesAndComesBack()
     {
         GameObject caja = e.m_cajaMunicion;
         caja.SendMessage("OnTriggerEnter", e.m_colliderPlayer);
@@ -222,7 +222,7 @@ public class NivelTests
     }
 
     [Fact]
-    public void Job7_ExtraLifeAddsALifeAndHides()
+    public void ExtraLifeAddsALifeAndHides()
     {
         GameObject vida = new GameObject("Vida", typeof(AudioSource), typeof(MeshRenderer), typeof(SphereCollider), typeof(StartVidasHero));
         vida.GetComponent<AudioSource>().clip = EscenaNivel.Clip("vida", 0.5f);
@@ -239,7 +239,7 @@ public class NivelTests
     }
 
     [Fact]
-    public void Job8_TimerCoinMakesItsEffectAndGoesBackOnLeavingOrAfter15s()
+    public void TimerCoinMakesItsEffectAndGoesBackOnLeavingOrAfter15s()
     {
         GameObject fx = new GameObject("fxTimer") { tag = "fx" };
         fx.transform.position = new Vector3(0f, -50f, 0f);
@@ -271,7 +271,7 @@ public class NivelTests
     }
 
     [Fact]
-    public void Job9_HudPausesMutesGoesToTheMenuAndQuits()
+    public void HudPausesMutesGoesToTheMenuAndQuits()
     {
         Hud.OptionsMenuPauseOn();
         Engine.Step(1f);
